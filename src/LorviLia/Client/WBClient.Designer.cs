@@ -2,6 +2,7 @@ namespace LorviLia.Client
 {
     using System;
     using System.ComponentModel;
+    using System.Configuration;
     using System.Drawing;
     using System.Windows.Forms;
 
@@ -27,7 +28,7 @@ namespace LorviLia.Client
             this.iwb.Location = new Point(0, 0);
             this.iwb.Name = "iwb";
             this.iwb.Size = new Size(0xee, 0x127);
-            this.iwb.Url = new Uri("http://10.0.0.88:8080/woms/index.jsp", UriKind.Absolute);
+            this.iwb.Url = new Uri(ConfigurationManager.AppSettings["OrderServer"] + "index.jsp", UriKind.Absolute);
             this.iwb.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(this.iwb_DocumentCompleted);
             this.AutoScaleDimensions = new SizeF(96f, 96f);
             this.AutoScaleMode = AutoScaleMode.Dpi;

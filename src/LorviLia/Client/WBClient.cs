@@ -2,6 +2,7 @@ namespace LorviLia.Client
 {
     using LorviLia.Client.ControlEx.ComHandler;
     using System;
+    using System.Configuration;
     using System.Windows.Forms;
 
     public partial class WBClient : Form
@@ -64,7 +65,7 @@ namespace LorviLia.Client
             }
             else
             {
-                Uri destination = new Uri("http://10.0.0.88:8080/woms/order/" + code + "/orderByCode");
+                Uri destination = new Uri(ConfigurationManager.AppSettings["OrderServer"] + "order/" + code + "/orderByCode");
                 this.iwb.Navigate(destination);
             }
         }
