@@ -46,9 +46,9 @@ namespace LorviLia.Client.ControlEx.ComHandler
             }
             catch
             {
-                // Any failure returns this text instead of an empty string. The caller then treats
-                // it as a code and builds a URL from it.
-                return "Scan Error!";
+                // Any failure returns an empty string, as a read with no data does, so the caller
+                // reminds the terminal and builds no URL.
+                return "";
             }
         }
 
