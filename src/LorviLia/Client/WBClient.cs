@@ -65,7 +65,7 @@ namespace LorviLia.Client
             }
             else
             {
-                Uri destination = new Uri(ConfigurationManager.AppSettings["OrderServer"] + "order/" + code + "/orderByCode");
+                Uri destination = new Uri(ConfigurationManager.AppSettings["OrderServer"] + "order/" + Uri.EscapeDataString(code) + "/orderByCode");
                 this.iwb.Navigate(destination);
             }
         }
