@@ -27,13 +27,13 @@ namespace LorviLia.Client
             this.iwb.Dock = DockStyle.Fill;
             this.iwb.Location = new Point(0, 0);
             this.iwb.Name = "iwb";
-            this.iwb.Size = new Size(0xee, 0x127);
+            this.iwb.Size = new Size(238, 295);
             this.iwb.Url = new Uri(ConfigurationManager.AppSettings["OrderServer"] + "index.jsp", UriKind.Absolute);
             this.iwb.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(this.iwb_DocumentCompleted);
             this.AutoScaleDimensions = new SizeF(96f, 96f);
             this.AutoScaleMode = AutoScaleMode.Dpi;
             this.AutoScroll = true;
-            base.ClientSize = new Size(0xee, 0x127);
+            base.ClientSize = new Size(238, 295);
             base.ControlBox = false;
             base.Controls.Add(this.iwb);
             base.KeyPreview = true;
