@@ -42,7 +42,7 @@ namespace LorviLia.Client.ControlEx.ComHandler
                 // The scanner fills at most 50 bytes and pads the rest with NULs. Trimming
                 // trailing '\0' turns a read with no data into an empty string, which the caller
                 // checks for.
-                return Encoding.ASCII.GetString(barCode, 0, 50).TrimEnd(new char[1]);
+                return Encoding.ASCII.GetString(barCode, 0, 50).TrimEnd('\0');
             }
             catch
             {
