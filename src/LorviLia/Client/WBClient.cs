@@ -57,7 +57,6 @@ namespace LorviLia.Client
         /// </summary>
         private void scan()
         {
-            byte[] barCode = new byte[50];
             string code = PosModule.startScan();
             if (code.Equals(""))
             {
