@@ -60,7 +60,7 @@ namespace LorviLia.Client
             string code = PosModule.startScan();
             if (code.Equals(""))
             {
-                PosModule.SpScanReminder(0);
+                PosModule.SpScanReminder((int) PosModule.Mode.MotorSound);
             }
             else
             {
